@@ -58,6 +58,8 @@ public class Ads : MonoBehaviour
     /// </summary>
     public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
     {
+        // Gives the 5000 coins that the message tells of.
+        PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 5000);
         if (Application.loadedLevel == 0)
         {
             ShowMessage.msg.showMsg("Get 5000 Coins!");
