@@ -123,10 +123,11 @@ public class AdsTests : IDisposable
         ads.showChartboost();
         ads.showChartboost();
         Assert.Equal("AdMob interstitial shown\nChartboost interstitial shown\n", Take());
+        Assert.True(ads.showChartboostOnly());
         Chartboost.Fill = false;
         Assert.True(ads.showChartboostOnly());
         Assert.False(ads.showChartboostOnly());
-        Assert.Equal("Chartboost interstitial shown\n", Take());
+        Assert.Equal("Chartboost interstitial shown\nChartboost interstitial shown\n", Take());
     }
 
     [Fact]
