@@ -118,6 +118,7 @@ public class Ads : MonoBehaviour
     public void loadAdMobInterstitial()
     {
         // Only this loader attaches the loaded handler; the M2 version is used for later reloads.
+        interstitial?.Destroy();
         interstitial = new GoogleMobileAds.Api.InterstitialAd(INTERSID);
         interstitial.OnAdLoaded += HandleInterstitialLoaded2;
         interstitial.OnAdClosed += AdClosed;
@@ -127,6 +128,7 @@ public class Ads : MonoBehaviour
 
     public void loadAdMobInterstitialM2()
     {
+        interstitial.Destroy();
         interstitial = new GoogleMobileAds.Api.InterstitialAd(INTERSID);
         interstitial.OnAdClosed += AdClosed;
         GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().Build();

@@ -94,10 +94,20 @@ namespace GoogleMobileAds.Api
 
     public class InterstitialAd : FullScreenAd
     {
+        /// <summary>
+        /// Interstitials made and not yet destroyed, which the native side would still hold.
+        /// </summary>
+        public static int Alive;
         public event EventHandler OnAdLoaded;
 
         public InterstitialAd(string adUnitId) : base("interstitial")
         {
+            Alive++;
+        }
+
+        public void Destroy()
+        {
+            Alive--;
         }
 
         public void LoadAd(AdRequest request)

@@ -50,6 +50,7 @@ public class AdsTests : IDisposable
         Loading.loadScript.gameObject.SetActive(true);
         ads.loadAdMobInterstitial();
         Assert.True(Loading.loadScript.gameObject.activeSelf);
+        Assert.Equal(1, InterstitialAd.Alive);
     }
 
     [Fact]
@@ -99,6 +100,7 @@ public class AdsTests : IDisposable
         ads.showAdMobInterstitial();
         Assert.Equal("AdMob interstitial shown\nUnity Ads video shown\nChartboost interstitial shown\n", Take());
         Assert.True(Chartboost.hasInterstitial(CBLocation.Default));
+        Assert.Equal(1, InterstitialAd.Alive);
     }
 
     [Fact]
