@@ -27,11 +27,15 @@ public static class Program
     }
 
     /// <summary>
-    /// Starts the scene's scripts; Ads comes last, so that the scripts it calls are there before
-    /// its first ad loads.
+    /// Leaves the last scene and starts this one's scripts; Ads comes last, so that the scripts it
+    /// calls are there before its first ad loads.
     /// </summary>
     public static Ads LoadLevel(int level)
     {
+        if (Ads.ads != null)
+        {
+            UnityEngine.Object.Destroy(Ads.ads);
+        }
         Application.loadedLevel = level;
         new GameObject("Loading").AddComponent<Loading>();
         new GameObject("ShowMessage").AddComponent<ShowMessage>();

@@ -40,6 +40,12 @@ public class Ads : MonoBehaviour
     {
     }
 
+    void OnDestroy()
+    {
+        // The rewarded video outlives the scene, so this scene's handler leaves with it.
+        rewardBasedVideo.OnAdClosed -= HandleRewardBasedVideoClosed;
+    }
+
 
     public void loadAdMobRewardVideo()
     {

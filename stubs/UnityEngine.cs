@@ -6,7 +6,18 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public class MonoBehaviour
+    public class Object
+    {
+        /// <summary>
+        /// Ends the script, as the engine does when its scene is left.
+        /// </summary>
+        public static void Destroy(Object obj)
+        {
+            obj.GetType().GetMethod("OnDestroy", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(obj, null);
+        }
+    }
+
+    public class MonoBehaviour : Object
     {
         public GameObject gameObject { get; internal set; }
     }

@@ -22,7 +22,6 @@ public class AdsTests : IDisposable
 
     public void Dispose()
     {
-        Ads.ads.rewardBasedVideo.OnAdClosed -= Ads.ads.HandleRewardBasedVideoClosed;
         MobileAds.Fill = Chartboost.Fill = Advertisement.Fill = true;
         Chartboost.showInterstitial(CBLocation.Default);
         Ads.bFirst = true;
