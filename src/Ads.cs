@@ -110,8 +110,7 @@ public class Ads : MonoBehaviour
     {
         try
         {
-            string ID = BANNERID;
-            _bannerView = new GoogleMobileAds.Api.BannerView(ID, GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.BottomRight);
+            _bannerView = new GoogleMobileAds.Api.BannerView(BANNERID, GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.BottomRight);
             GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().Build();
             _bannerView.LoadAd(request);
         }
